@@ -5,7 +5,7 @@ using KitchenRivals.Simulation;
 
 namespace KitchenRivals.UI
 {
-    [System.Serializable]
+    [Serializable]
     public sealed class TutorialStepDefinition
     {
         public string id;
